@@ -59,7 +59,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float timeScale = 1, time, deltaTime;
+        public static float timeScale = 1, time;
         public static int frameCount;
     }
 
@@ -89,8 +89,7 @@ namespace UnityEngine
         public static void Frame(float length)
         {
             Time.frameCount++;
-            Time.deltaTime = length * Time.timeScale;
-            Time.time += Time.deltaTime;
+            Time.time += length * Time.timeScale;
             ForEachBehaviour(b =>
             {
                 if (!b.started) { b.started = true; b.Call("Start"); }
