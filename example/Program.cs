@@ -2,7 +2,6 @@
 using UnityEngine;
 
 int birds = 0;
-FPSInputController input = null;
 string line;
 while ((line = Console.ReadLine()) != null)
 {
@@ -15,7 +14,7 @@ while ((line = Console.ReadLine()) != null)
             case "screen": Screen.width = int.Parse(word[1]); Screen.height = int.Parse(word[2]); break;
             case "platform": Application.platform = Enum.Parse<RuntimePlatform>(word[1]); break;
             case "pref": PlayerPrefs.SetInt(word[1], int.Parse(word[2])); break;
-            case "level": input = Level.Build(birds = int.Parse(word[1])); break;
+            case "level": Level.Build(birds = int.Parse(word[1])); break;
             case "touch":
                 var touch = new Touch { position = new Vector2(float.Parse(word[1]), float.Parse(word[2])), phase = Enum.Parse<TouchPhase>(word[3]) };
                 Input.touches = [.. Input.touches, touch];
@@ -30,10 +29,11 @@ while ((line = Console.ReadLine()) != null)
                     Engine.Frame(1 / 60f);
                     // A level loaded by the game, other than the menu, is built again as the engine would load it.
                     if (GameObject.Find("Player") == null && Application.loadedLevelName is not (null or "mainmenu"))
-                        input = Level.Build(birds);
+                        Level.Build(birds);
                 }
+                var input = GameObject.Find("Player")?.GetComponent<FPSInputController>();
                 GUI.drawn.ForEach(Console.WriteLine);
-                Console.WriteLine(GameObject.Find("Player") == null ? "no level" :
+                Console.WriteLine(input == null ? "no level" :
                     $"health {FPSInputController.health} | score {FPSInputController.score}/{EnemyCounter.Totalenemies} | left {EnemyCounter.enemies}"
                     + $" | timeScale {Time.timeScale} | pause {FPSInputController.game_pause} | gameOver {FPSInputController.game_Over}"
                     + $" | complete {FPSInputController.level_Complete} | attack {FPSInputController.emeniesStartAttack}"
