@@ -35,6 +35,9 @@ public class FPSInputController : MonoBehaviour
     public Font font;
     bool donot_Show;
     bool show_AD;
+    // Set while an ad waits to be ready. A scene load ends the waiting coroutine with this object,
+    // so the next level's Start waits for that ad again.
+    static bool ad_Waiting;
     //GUIStyle
     public GUIStyle startButton, infraredButton, dis_infraredButton, zoomButton, menuButton, restartButton, resumeButton, nextButton, pauseButton;
     public Texture bgStart, bgGameOver, bgMissionComplete, bgPause;
@@ -84,6 +87,7 @@ public class FPSInputController : MonoBehaviour
         touchZoom = new TouchScreenVal(new Rect(Screen.width - 400, Screen.height - 200, 200, 200));
 
         Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID", false);
+        if (ad_Waiting) StartCoroutine(ShowAdWhenReady());
     }
     /// <summary>
     /// Awake runs before Start, so the interstitial request is already under way when play begins.
@@ -682,11 +686,13 @@ public class FPSInputController : MonoBehaviour
     /// </summary>
     IEnumerator ShowAdWhenReady()
     {
+        ad_Waiting = true;
         while (!Advertisement.isReady(null))
         {
             yield return null;
         }
 
+        ad_Waiting = false;
         Advertisement.Show();
     }
 }

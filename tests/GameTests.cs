@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -16,6 +17,7 @@ public class GameTests
         Screen.width = 1024;
         Screen.height = 768;
         Time.timeScale = 1;
+        Advertisement.loaded = true;
         Application.platform = platform;
         PlayerPrefs.DeleteAll();
         foreach (var (key, value) in prefs) PlayerPrefs.SetInt(key, value);
@@ -233,6 +235,17 @@ public class GameTests
         Assert.Contains("Level loaded: Game\n", NextLevel(2, 0));
         Assert.Equal(1, PlayerPrefs.GetInt("Level_2_5"));
         Assert.Equal(5, PlayerPrefs.GetInt("SelectLevel"));
+        // An ad not yet ready when the next level loads is shown there once it is.
+        Play(1, prefs: [("SelectMission", 2), ("SelectLevel", 4)]);
+        Hit();
+        Frame(8);
+        Advertisement.loaded = false;
+        Click(100, 480);
+        Level.Build(1);
+        Frame();
+        Advertisement.loaded = true;
+        Frame();
+        Assert.Contains("Ad shown", Printed());
     }
 
     [Fact]
