@@ -135,8 +135,7 @@ public class FPSInputController : MonoBehaviour
         if (startGame)
         {
             // Aim input comes from drags in the left half of the screen.
-            var val = touchMove.OnDragDirection(true);
-            FPSmotor.Aim(val); //FPS motor Aim Case in FPSController Script	
+            FPSmotor.Aim(touchMove.OnDragDirection(true)); //FPS motor Aim Case in FPSController Script	
         }
         if (startGame)
         {
